@@ -3,12 +3,14 @@ using UnityEngine.UI;
 using Boo.Lang;
 
 [System.Serializable]
-public class hudEndless : MonoBehaviour {
+public class hudManager : MonoBehaviour {
 	public Text coinText;
 	public Text coinText2;
 	public int coin1;
 	public int coin2;
-	public hudEndless (){
+	public bool gotMagnet;
+	public int i;
+	public hudManager (){
 	}
 	public void Start (){
 		coin1 = PlayerPrefs.GetInt("coin_1");

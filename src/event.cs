@@ -1,0 +1,1 @@
+public enum @event { jump, slide, attack }
