@@ -52,6 +52,7 @@ namespace UnityEngine
 		{
 			GameObject copy = Host.clone((GameObject)original, null);
 			copy.transform.position = position;
+			copy.name = original.name + "(Clone)";
 			return copy;
 		}
 	}
