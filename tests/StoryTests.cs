@@ -200,4 +200,167 @@ public class StoryTests : Scene {
 		Assert.Equal("Break_Down", control.crashAnimator.state);
 		Assert.True(control.velocity.y < -5);
 	}
+
+	[Fact]
+	public void L6_turn_scale_and_teleport () {
+		play();
+		prop<changePlayerScale>("scale", 3, 0);
+		prop<changeDir>("turn", 6, 0).dir = 2;
+		Transform aim = find("camSmoothAim").transform;
+		frames(60);
+		Assert.Equal(0.8f, find("Player").transform.localScale.x, 1);
+		Assert.False(control.isForward);
+		Assert.Equal(-4, aim.localPosition.x);
+		frames(60);
+		Assert.True(x < 4);
+		Assert.Equal(-0.0055f, control.crashTransform.localScale.x);
+		teleport gate = prop<teleport>("gate", -4, 0);
+		gate.count = 10;
+		gate.exitPos = add<Transform>("exit");
+		gate.exitPos.position = new Vector3(20, 5, 0);
+		frames(20);
+		Assert.True(control.isTeleport);
+		Assert.Equal(40, find("Player").transform.localPosition.z);
+		frames(12);
+		Assert.False(control.isTeleport);
+		Assert.True(x > 15);
+		Assert.Equal(0.8f, find("Player").transform.localScale.y);
+		Assert.Equal(9.34f, find("Player").transform.localPosition.z);
+	}
+
+	[Fact]
+	public void L7_coins_and_hud () {
+		Host.levelLoader = Program.level;
+		Host.Load("se1_l01");
+		hud.gotMagnet = true;
+		GameObject first = find("coins").transform.GetChild(0).gameObject;
+		for (int i = 0; i < 4; i++) find("coins").transform.GetChild(i).gameObject.AddComponent<magnetMover>().player = find("Player").transform;
+		frames(1);
+		start.startButtonEvent();
+		frames(45);
+		Assert.Equal("1", hud.coinText.text);
+		Assert.True(get<AudioSource>("coin1Audio").isPlaying);
+		Assert.True(first.transform.position.x < 8);
+		frames(300);
+		Assert.Equal(4, hud.coin1);
+		Assert.Equal("1", hud.coinText2.text);
+		Assert.Equal(0, find("coins").transform.childCount);
+		Assert.False(find("bigCoin"));
+	}
+
+	[Fact]
+	public void L8_checkpoint_saves_and_a_reload_restores_it () {
+		PlayerPrefs.SetInt("power1", 1);
+		Host.levelLoader = n => { Program.level(n); add<Transform>("BOSS"); };
+		Host.Load("se1_l01");
+		frames(1);
+		start.startButtonEvent();
+		frames(360);
+		Assert.Equal(33.84f, PlayerPrefs.GetFloat("check_x"), 3);
+		Assert.Equal(4.55f, PlayerPrefs.GetFloat("check_y"), 3);
+		Assert.Equal(4, PlayerPrefs.GetInt("coin_1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("coin_2"));
+		Assert.True(PlayerPrefs.GetFloat("check_time") > 4);
+		Assert.True(get<AudioSource>("checkpointSFX").isPlaying && get<Animator>("flag").enabled);
+		Application.LoadLevel(Application.loadedLevel);
+		frames(2);
+		Assert.Equal(new Vector3(33.84f, 4.55f, 0), find("Player").transform.position);
+		Assert.Equal(new Vector3(41.34f, -4.45f, 0), find("BOSS").transform.position);
+		Assert.Equal(4, hud.coin1);
+		Assert.False(find("POWERUPS") || find("backFade"));
+		Assert.True(get<timer>("timer 1").time > 4);
+	}
+
+	[Fact]
+	public void L9_story_store () {
+		PlayerPrefs.SetInt("my_coins", 400);
+		load();
+		GameObject store = find("POWERUPS");
+		Assert.False(find("CHECKPOINTS"));
+		store.SendMessage("checkButton");
+		Assert.Equal(50, PlayerPrefs.GetInt("my_coins"));
+		Assert.Equal(1, PlayerPrefs.GetInt("power1"));
+		Assert.True(find("CHECKPOINTS") && !find("checkCoin"));
+		store.SendMessage("pathButton");
+		Assert.True(find("store") && !find("startButton") && !find("hv"));
+		Assert.Equal(0, PlayerPrefs.GetInt("power2"));
+		store.SendMessage("closeStore");
+		Assert.True(!find("store") && find("startButton") && find("hv"));
+		store.SendMessage("checkButton");
+		Assert.Equal(400, PlayerPrefs.GetInt("my_coins"));
+		Assert.False(find("CHECKPOINTS"));
+		frames(120);
+		Assert.Equal("400", get<Text>("myCoins").text);
+		for (int i = 1; i <= 7; i++) store.SendMessage("iapBuyCoin", i);
+		Assert.Equal(400, PlayerPrefs.GetInt("my_coins"));
+		Assert.Equal(0, PlayerPrefs.GetInt("unlock_s"));
+		store.SendMessage("unlockSE");
+		frames(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("unlock_s") + PlayerPrefs.GetInt("unlock_e") - 1);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void L10_hazards_and_props () {
+		load();
+		add<AudioSource>("koozehSFX");
+		add<AudioSource>("breakDownSFX1");
+		arreMove arre = prop<arreMove>("arreMove", 3, 0);
+		arre.speedX = 2;
+		arre.dX = arre.dY = 1;
+		Animator arreAnim = add<Animator>("arre", arre.transform);
+		arreAnim.enabled = false;
+		boshkehKiller barrel = prop<boshkehKiller>("barrel", 5, 4, 10);
+		barrel.speedY = -4;
+		barrel.dY = 2;
+		GameObject boshkeh = add<Animator>("boshkeh", barrel.transform).gameObject;
+		activator act = prop<activator>("activator", 7, 0);
+		act.killerObject = add<Transform>("killed").gameObject;
+		act.killerObject.SetActive(false);
+		breakDown broken = prop<breakDown>("breakDown", 10, 0);
+		broken.takhteh = true;
+		broken.layerUp = add<SpriteRenderer>("up");
+		broken.layerBlack = add<SpriteRenderer>("black");
+		broken.layerBlack.color = new Color(1, 1, 1, 0);
+		broken.doorEnter = add<Animator>("doorEnter");
+		broken.animName = "enter";
+		broken.doorCollider = add<BoxCollider>("doorCollider");
+		broken.doorCollider.transform.position = new Vector3(0, 30, 0);
+		trainEnter train = prop<trainEnter>("train", 14, 0);
+		train.GetComponent<BoxCollider>().size = new Vector3(6, 6, 1);
+		SpriteRenderer[] outside = new SpriteRenderer[4];
+		for (int i = 0; i < 4; i++) outside[i] = add<SpriteRenderer>("outside" + i);
+		train.outSprite1 = outside[0]; train.outSprite2 = outside[1]; train.outSprite3 = outside[2]; train.outSprite4 = outside[3];
+		timerKiller spikes = make("spikes", null, typeof(Animator), typeof(BoxCollider), typeof(timerKiller)).GetComponent<timerKiller>();
+		spikes.killerTime = spikes.normalTime = 0.5f;
+		spikes.normalAnimName = "normal";
+		ajan guard = make("ajan", null, typeof(ajan)).GetComponent<ajan>();
+		Animator guardAnim = add<Animator>("guard", guard.transform);
+		prop<bossDethTrigger>("bossDeth", 2, 0);
+		start.startButtonEvent();
+		frames(40);
+		Assert.Equal("Run", guardAnim.state);
+		Assert.True(arreAnim.enabled);
+		Assert.True(arreAnim.transform.position.x > 0);
+		Assert.False(spikes.GetComponent<BoxCollider>().enabled);
+		Assert.Equal("normal", spikes.GetComponent<Animator>().state);
+		frames(15);
+		Assert.Equal("killer", boshkeh.tag);
+		Assert.True(get<AudioSource>("boshkeSFX1").isPlaying);
+		control.attackButtonEvent();
+		frames(30);
+		Assert.True(act.killerObject.activeSelf);
+		Assert.Equal("Untagged", boshkeh.tag);
+		Assert.False(boshkeh.GetComponent<Animator>());
+		Assert.InRange(barrel.transform.position.y, 1.9f, 2);
+		frames(30);
+		Assert.True(get<AudioSource>("breakDownSFX1").isPlaying && !broken.doorCollider.enabled);
+		Assert.Equal("enter", broken.doorEnter.state);
+		frames(30);
+		Assert.Equal(0, broken.layerUp.color.a, 1);
+		Assert.Equal(1, broken.layerBlack.color.a, 1);
+		Assert.True(outside[0].color.a < 0.5f);
+		frames(70);
+		Assert.Equal(1, outside[3].color.a, 1);
+	}
 }
