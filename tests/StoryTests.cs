@@ -363,4 +363,171 @@ public class StoryTests : Scene {
 		frames(70);
 		Assert.Equal(1, outside[3].color.a, 1);
 	}
+
+	[Fact]
+	public void L11_keys_doors_and_fails () {
+		load();
+		score counters = add<score>("score");
+		bigKey key = prop<bigKey>("bigKey", 3, 0);
+		key.gameObject.AddComponent<SpriteRenderer>();
+		key.keyLight = add<SpriteRenderer>("keyLight").gameObject;
+		key.keyAudio1 = key.keyAudio2 = key.keyAudio3 = add<AudioSource>("keyAudio");
+		key.score = counters;
+		key.sideScroll = control;
+		door gate = prop<door>("door", 7, 0);
+		gate.score = counters;
+		gate.doorAudio = gate.doorAudio1 = gate.doorAudio2 = gate.doorAudio3 = add<AudioSource>("doorAudio");
+		gate.dar = add<Transform>("dar").gameObject;
+		gate.darL = add<Transform>("darL").gameObject;
+		gate.darR = add<Transform>("darR").gameObject;
+		gate.flowers = add<Transform>("flowers").gameObject;
+		door1 locked = prop<door1>("door1", 26, 0);
+		locked.score = counters;
+		locked.animator = add<Animator>("door1Anim");
+		locked.familAnimator = control.crashAnimator;
+		locked.sideScroll = control;
+		locked.player = find("Player");
+		locked.respawn = add<Transform>("respawn");
+		locked.respawn.position = new Vector3(16, 0, 0);
+		start.startButtonEvent();
+		frames(30);
+		Assert.False(key.GetComponent<SpriteRenderer>().enabled);
+		frames(30);
+		Assert.Equal(1, counters.bigKey);
+		Assert.True(get<AudioSource>("doorAudio").isPlaying && find("darL") && !find("dar"));
+		frames(130);
+		Assert.True(key.GetComponent<SpriteRenderer>().enabled && find("dar"));
+		Assert.Equal(0, counters.bigKey);
+		Assert.Equal(1, counters.door);
+		frames(60);
+		Assert.Equal("door1", locked.animator.state);
+		Assert.False(control.enabled);
+		frames(30);
+		Assert.True(control.enabled);
+		Assert.InRange(x, 16, 16.5f);
+		counters.key = 1;
+		frames(100);
+		Assert.Equal("doorOpen", locked.animator.state);
+		Assert.True(x > 25);
+	}
+
+	[Fact]
+	public void a_door_without_the_big_key_stays_shut () {
+		play();
+		door gate = prop<door>("door", 3, 0);
+		gate.score = add<score>("score");
+		gate.doorAudio = add<AudioSource>("doorAudio");
+		gate.dar = add<Transform>("dar").gameObject;
+		frames(60);
+		Assert.True(x > 3 && find("dar") && !gate.doorAudio.isPlaying);
+		Assert.Equal(0, gate.score.door);
+	}
+
+	[Fact]
+	public void fails_stop_the_player_and_a_tap_stops_babei () {
+		load();
+		GameObject ui = add<RectTransform>("ui").gameObject;
+		GameObject retry = add<RectTransform>("retryMenu").gameObject;
+		retry.SetActive(false);
+		babei walker = prop<babei>("babei", 4, 1.5f, 1);
+		walker.gameObject.AddComponent<babaeiWalk>();
+		walker.animator = add<Animator>("babeiAnim");
+		walker.sirdaghAudio = add<AudioSource>("sirdagh");
+		boxD box = prop<boxD>("boxD", 9, 0);
+		box.failAudio1 = box.failAudio2 = box.failAudio3 = box.failAudio4 = box.failAudio5 = add<AudioSource>("fail");
+		box.familAnimator = control.crashAnimator;
+		box.sideScroll = control;
+		box.shaddow = add<Transform>("shadow").gameObject;
+		box.camTarget = find("camSmoothAim");
+		box.ui = ui;
+		box.retryMenu = retry;
+		frames(30);
+		Host.MouseDown(640, 360);
+		Host.MouseUp(640, 360);
+		frames(1);
+		Assert.Equal("sir", walker.animator.state);
+		Assert.False(walker.GetComponent<Collider>().enabled || walker.GetComponent<babaeiWalk>().enabled);
+		start.startButtonEvent();
+		frames(90);
+		Assert.True(get<AudioSource>("fail").isPlaying && !find("ui") && !find("shadow"));
+		Assert.Equal("slide", control.crashAnimator.state);
+		Assert.False(control.enabled);
+		float stopped = x;
+		Assert.Equal(stopped - 1, find("camSmoothAim").transform.position.x, 3);
+		frames(150);
+		Assert.True(retry.activeSelf);
+		Assert.Equal(stopped, x);
+	}
+
+	static bossController boss () {
+		GameObject o = make("BOSS", null, typeof(bossController), typeof(BoxCollider));
+		o.tag = "boss";
+		o.transform.position = new Vector3(-8, 0, 0);
+		CharacterController character = o.GetComponent<CharacterController>();
+		character.radius = 0.6f;
+		character.height = 2.42f;
+		character.center = new Vector3(0, 1.43f, 0);
+		bossController control = o.GetComponent<bossController>();
+		control.enabled = false;
+		control.animator = add<Animator>("bossChar", o.transform);
+		control.charTransform = control.animator.transform;
+		control.deathTriggerCollider = o.GetComponent<BoxCollider>();
+		control.deathTriggerCollider.isTrigger = true;
+		return control;
+	}
+
+	[Fact]
+	public void B1_the_boss_runs_the_level () {
+		Host.levelLoader = n => { Program.level(n); StoryTests.boss(); };
+		Host.Load("se5_boss");
+		frames(1);
+		bossController boss = get<bossController>("BOSS");
+		prop<bossEvent>("jump", -4, 0).button = @event.jump;
+		prop<bossEvent>("slide", 9, 0).button = @event.slide;
+		prop<bossEvent>("attack", 17, 0).button = @event.attack;
+		bossHoldTimer hold = prop<bossHoldTimer>("hold", 40, 0);
+		hold.escapeLoading = add<RectTransform>("escapeLoading").gameObject;
+		hold.escapeLoading.SetActive(false);
+		frames(30);
+		Assert.Equal(-8, boss.transform.position.x);
+		start.startButtonEvent();
+		Assert.True(boss.enabled);
+		frames(20);
+		Assert.Equal("Run", boss.animator.state);
+		frames(15);
+		Assert.Equal("Jump", boss.animator.state);
+		Assert.True(boss.velocity.y > 0);
+		frames(110);
+		Assert.Equal("slide2", boss.animator.state);
+		Assert.Equal(0.5f, boss.GetComponent<CharacterController>().height);
+		frames(80);
+		Assert.Equal("Attack1", boss.animator.state);
+		boss.changeDirToBackward();
+		frames(2);
+		Assert.True(boss.speed < 0);
+		Assert.Equal(-0.0022f, boss.charTransform.localScale.x);
+		boss.changeDirToForward();
+		frames(250);
+		Assert.False(find("Canvas"));
+		Assert.True(hold.escapeLoading.activeSelf);
+		frames(120);
+		Assert.Equal(-8, get<bossController>("BOSS").transform.position.x);
+		get<bossController>("BOSS").hold();
+		Assert.Equal("Idel", get<bossController>("BOSS").animator.state);
+		Assert.False(get<bossController>("BOSS").enabled);
+	}
+
+	[Fact]
+	public void a_boss_event_acts_once () {
+		load();
+		bossController control = boss();
+		prop<bossEvent>("jump", -4, 0).button = @event.jump;
+		control.enabled = true;
+		frames(160);
+		Assert.True(control.GetComponent<CharacterController>().isGrounded);
+		control.transform.position = new Vector3(-8, -0.22f, 0);
+		frames(40);
+		Assert.Equal("Run", control.animator.state);
+		Assert.Equal(-0.22f, control.transform.position.y, 3);
+	}
 }
