@@ -376,7 +376,7 @@ public class powerUpsEndless : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("my_coins") >= price)
         {
-            buyCoin(price);
+            buyCoin(-price);
         }
     }
 
