@@ -61,12 +61,6 @@ namespace UnityEngine
 			if (levelLoader != null) levelLoader(name);
 		}
 
-		// runs frames of 1/60 s for this many seconds of real time
-		public static void Run(float seconds)
-		{
-			for (int i = 0; i < Math.Round(seconds * 60); i++) Frame(1f / 60);
-		}
-
 		public static void Frame(float dt)
 		{
 			frame++;
