@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics and camera (Collider, BoxCollider, SphereCollider, CharacterController, Physics, Ray, RaycastHit, Camera):
 // 2D boxes in x and y, only what the scripts use.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -52,8 +53,9 @@ namespace UnityEngine
 		{
 			const float e = 0.0001f;
 			float[] me = box();
+			IEnumerable<float[]> blockers = Host.blockers(this);
 			isGrounded = false;
-			foreach (float[] b in Host.blockers(this))
+			foreach (float[] b in blockers)
 				if (me[1] < b[3] - e && me[3] > b[1] + e)
 				{
 					if (motion.x > 0 && me[2] <= b[0] + e && me[2] + motion.x > b[0]) motion.x = b[0] - me[2];
@@ -61,7 +63,7 @@ namespace UnityEngine
 				}
 			me[0] += motion.x;
 			me[2] += motion.x;
-			foreach (float[] b in Host.blockers(this))
+			foreach (float[] b in blockers)
 				if (me[0] < b[2] - e && me[2] > b[0] + e)
 				{
 					if (motion.y < 0 && me[1] >= b[3] - e && me[1] + motion.y < b[3]) { motion.y = b[3] - me[1]; isGrounded = true; }
@@ -92,9 +94,10 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();
+			float[] point = Collider.around(ray.origin, 0.001f, 0.001f);
 			foreach (GameObject o in Host.objects.ToArray())
 				foreach (Component c in o.components)
-					if (c is Collider col && col.solid && Collider.overlap(Collider.around(ray.origin, 0.001f, 0.001f), col.box())
+					if (c is Collider col && col.solid && Collider.overlap(point, col.box())
 						&& (!hitInfo.collider || col.transform.position.z < hitInfo.collider.transform.position.z))
 					{
 						hitInfo.collider = col;
