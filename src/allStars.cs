@@ -11,6 +11,8 @@ private int plusStars;
 
 public void OnEnable () {
 
+totallStars = 0;
+
 if (PlayerPrefs.GetInt("unlock_s") == 1)
 plusStars = 100;
 

@@ -53,7 +53,7 @@ public class arreMove : MonoBehaviour {
 			if(Mathf.Abs(arre.localPosition.y - startY) < dY){
 				arre.Translate(Vector2.up * speedY * Time.deltaTime);
 			}
-			if(Mathf.Abs(arre.localPosition.y - startY) >= dY || Mathf.Abs(arre.localPosition.x - startX) >= dX){
+			if((dY > 0 && Mathf.Abs(arre.localPosition.y - startY) >= dY) || (dX > 0 && Mathf.Abs(arre.localPosition.x - startX) >= dX)){
 				speedX = speedX * -1;
 				speedY = speedY * -1;
 				startX = arre.localPosition.x;	//read local position x

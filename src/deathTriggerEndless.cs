@@ -171,6 +171,9 @@ public class deathTriggerEndless : MonoBehaviour {
 	public IEnumerator ec (){
 		powerUpsParent.SendMessage("buyCoin",-(saveMeBasePrice * usedSaveMe));
 		usedSaveMe *= 2;
+		Vector3 center = character.center;
+		center.y = 1.43f;
+		character.center = center;
 		yield return new WaitForSeconds(1.500f);
 		endBlood.SetActive(false);
 		powerUpsParent.SetActive(false);

@@ -24,7 +24,7 @@ public class endMenuEndless : MonoBehaviour {
 		if (PlayerPrefs.GetInt("hscore") < score) {
 			PlayerPrefs.SetInt("hscore",score);
 			hScoreText.text = ("ﺯﺎﻴﺘﻣﺍ ﻦﻳﺮﺘﺸﻴﺑ : " + score);
-			GameObject.Find("gPlay").SendMessage("postScore",score);
+			if (GameObject.Find("gPlay")) GameObject.Find("gPlay").SendMessage("postScore",score);
 		} else {
 			hScoreText.text = ("ﺯﺎﻴﺘﻣﺍ ﻦﻳﺮﺘﺸﻴﺑ : " + PlayerPrefs.GetInt("hscore"));
 		}

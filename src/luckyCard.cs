@@ -45,6 +45,7 @@ public class luckyCard : MonoBehaviour {
 		}
 	}
 	public IEnumerator OnMouseUp (){
+		if (rotate || moveUp) yield break;
 		rotate = true;
 		card2.SendMessage("throwAway");
 		card3.SendMessage("throwAway");

@@ -37,7 +37,7 @@ public class makeCollider : MonoBehaviour
                 vocal.playEnd();
             if (chunkManager.chunksPassed < c)
             {
-                int chunkNumber = Mathf.FloorToInt(Random.value * chunk.Length);
+                int chunkNumber = Random.Range(0, chunk.Length);
                 var makeNum = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -48,7 +48,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > c && chunkManager.chunksPassed < 2 * c)
             {
-                int chunkNumber2 = Mathf.FloorToInt(Random.value * chunk2.Length);
+                int chunkNumber2 = Random.Range(0, chunk2.Length);
                 var makeNum = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -59,7 +59,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 2 * c && chunkManager.chunksPassed < 3 * c)
             {
-                int chunkNumber3 = Mathf.FloorToInt(Random.value * chunk3.Length);
+                int chunkNumber3 = Random.Range(0, chunk3.Length);
                 var makeNum = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -70,7 +70,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 3 * c && chunkManager.chunksPassed < 4 * c)
             {
-                int chunkNumber4 = Mathf.FloorToInt(Random.value * chunk4.Length);
+                int chunkNumber4 = Random.Range(0, chunk4.Length);
                 var makeNum = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -81,7 +81,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 4 * c && chunkManager.chunksPassed < 5 * c)
             {
-                int chunkNumber = Mathf.FloorToInt(Random.value * chunk.Length);
+                int chunkNumber = Random.Range(0, chunk.Length);
                 var makeNum = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -92,7 +92,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 5 * c && chunkManager.chunksPassed < 6 * c)
             {
-                int chunkNumber2 = Mathf.FloorToInt(Random.value * chunk2.Length);
+                int chunkNumber2 = Random.Range(0, chunk2.Length);
                 var makeNum = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -103,7 +103,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 6 * c && chunkManager.chunksPassed < 7 * c)
             {
-                int chunkNumber3 = Mathf.FloorToInt(Random.value * chunk3.Length);
+                int chunkNumber3 = Random.Range(0, chunk3.Length);
                 var makeNum = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }
@@ -114,7 +114,7 @@ public class makeCollider : MonoBehaviour
             }
             if (chunkManager.chunksPassed > 7 * c)
             {
-                int chunkNumber4 = Mathf.FloorToInt(Random.value * chunk4.Length);
+                int chunkNumber4 = Random.Range(0, chunk4.Length);
                 var makeNum = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
                 makeNum.SetActive(true);
             }

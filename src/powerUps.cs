@@ -179,12 +179,12 @@ public class powerUps : MonoBehaviour {
 	void Update () {
 	
 		if(myCoinsNew<myCoins){
-			myCoinsNew += counterSpeed;
+			myCoinsNew = Mathf.Min(myCoinsNew + counterSpeed, myCoins);
 			myCoinsText.text = "" + myCoinsNew;
 		}
 
 		if(myCoinsNew>myCoins){
-			myCoinsNew -= counterSpeed;
+			myCoinsNew = Mathf.Max(myCoinsNew - counterSpeed, myCoins);
 			myCoinsText.text = "" + myCoinsNew;
 		}
 

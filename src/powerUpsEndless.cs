@@ -313,13 +313,13 @@ public class powerUpsEndless : MonoBehaviour
     {
         if (myCoinsNew < myCoins)
         {
-            myCoinsNew += counterSpeed;
+            myCoinsNew = Mathf.Min(myCoinsNew + counterSpeed, myCoins);
             myCoinsText.text = "" + myCoinsNew;
         }
 
         if (myCoinsNew > myCoins)
         {
-            myCoinsNew -= counterSpeed;
+            myCoinsNew = Mathf.Max(myCoinsNew - counterSpeed, myCoins);
             myCoinsText.text = "" + myCoinsNew;
         }
     }

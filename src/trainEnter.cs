@@ -76,6 +76,7 @@ public class trainEnter : MonoBehaviour{
 		if(player.tag == "Player")
 		{
 			doFadeOut = true;
+			doFadeIn = false;
 		}
 	}
 	
@@ -83,6 +84,7 @@ public class trainEnter : MonoBehaviour{
 		if(player.tag == "Player")
 		{
 			doFadeIn = true;
+			doFadeOut = false;
 		}
 	}
 }

@@ -206,6 +206,7 @@ public class EndlessTests : Scene {
 		Assert.Equal(700, PlayerPrefs.GetInt("my_coins"));
 		frames(150);
 		Assert.True(control.enabled && find("jumpButton") && !find("POWERUPS"));
+		Assert.Equal(1.43f, control.GetComponent<CharacterController>().center.y);
 		frames(120);
 		Assert.True(chunks.dist > stopped + 2);
 		Assert.Equal("600", get<Text>("saveMePrice").text);
@@ -337,6 +338,8 @@ public class EndlessTests : Scene {
 		store.buyCoin2(30);
 		store.buyCoin2(50);
 		Assert.Equal(150, PlayerPrefs.GetInt("my_coins"));
+		frames(10);
+		Assert.Equal("150", store.myCoinsText.text);
 		store.buyItem(120);
 		Assert.Equal(30, PlayerPrefs.GetInt("my_coins"));
 	}

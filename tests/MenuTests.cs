@@ -232,6 +232,10 @@ public class MenuTests : Scene {
 		seasons[1].gameObject.SetActive(true);
 		Assert.True(get<Collider>("level12").enabled);
 		Assert.False(seasons[1].gameObject.activeSelf);
+		stars.gameObject.SetActive(false);
+		stars.gameObject.SetActive(true);
+		Assert.Equal("* 2", stars.text.text);
+		Assert.Equal(102, stars.totallStars);
 	}
 
 	[Fact]

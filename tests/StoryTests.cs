@@ -307,7 +307,7 @@ public class StoryTests : Scene {
 		add<AudioSource>("breakDownSFX1");
 		arreMove arre = prop<arreMove>("arreMove", 3, 0);
 		arre.speedX = 2;
-		arre.dX = arre.dY = 1;
+		arre.dX = 1;
 		Animator arreAnim = add<Animator>("arre", arre.transform);
 		arreAnim.enabled = false;
 		boshkehKiller barrel = prop<boshkehKiller>("barrel", 5, 4, 10);
@@ -331,6 +331,11 @@ public class StoryTests : Scene {
 		SpriteRenderer[] outside = new SpriteRenderer[4];
 		for (int i = 0; i < 4; i++) outside[i] = add<SpriteRenderer>("outside" + i);
 		train.outSprite1 = outside[0]; train.outSprite2 = outside[1]; train.outSprite3 = outside[2]; train.outSprite4 = outside[3];
+		trainEnter slow = prop<trainEnter>("slowTrain", 14, 0);
+		slow.fadeSpeed = 0.5f;
+		SpriteRenderer[] far = new SpriteRenderer[4];
+		for (int i = 0; i < 4; i++) far[i] = add<SpriteRenderer>("far" + i);
+		slow.outSprite1 = far[0]; slow.outSprite2 = far[1]; slow.outSprite3 = far[2]; slow.outSprite4 = far[3];
 		timerKiller spikes = make("spikes", null, typeof(Animator), typeof(BoxCollider), typeof(timerKiller)).GetComponent<timerKiller>();
 		spikes.killerTime = spikes.normalTime = 0.5f;
 		spikes.normalAnimName = "normal";
@@ -341,7 +346,7 @@ public class StoryTests : Scene {
 		frames(40);
 		Assert.Equal("Run", guardAnim.state);
 		Assert.True(arreAnim.enabled);
-		Assert.True(arreAnim.transform.position.x > 0);
+		Assert.True(arreAnim.transform.position.x > 0.3f);
 		Assert.False(spikes.GetComponent<BoxCollider>().enabled);
 		Assert.Equal("normal", spikes.GetComponent<Animator>().state);
 		frames(15);
@@ -362,6 +367,7 @@ public class StoryTests : Scene {
 		Assert.True(outside[0].color.a < 0.5f);
 		frames(70);
 		Assert.Equal(1, outside[3].color.a, 1);
+		Assert.Equal(1, far[3].color.a, 1);
 	}
 
 	[Fact]

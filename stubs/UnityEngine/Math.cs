@@ -44,6 +44,8 @@ namespace UnityEngine
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)System.Math.Floor(f); }
+		public static int Min(int a, int b) { return System.Math.Min(a, b); }
+		public static int Max(int a, int b) { return System.Math.Max(a, b); }
 	}
 
 	public static class Random
@@ -51,6 +53,8 @@ namespace UnityEngine
 		static System.Random random = new System.Random();
 		// a float in [0, 1]
 		public static float value { get { return (float)random.Next(0, 1000001) / 1000000; } }
+		// an int in [min, max)
+		public static int Range(int min, int max) { return random.Next(min, max); }
 		public static void InitState(int seed) { random = new System.Random(seed); }
 	}
 }
