@@ -44,105 +44,78 @@ public class startButton : MonoBehaviour{
 		counters= GameObject.Find("counters");
 		if(!isEndless)
 			vocal = (vocalSfx)  GameObject.Find("SFXvocal").GetComponent( "vocalSfx" );
-		var /* RectTransform */ __jumpButton = jumpButton.GetComponent<RectTransform>();
-		__jumpButton.localScale = new Vector3(1, 1, 1);
-		var /* RectTransform */ __jumpButton2 = jumpButton.GetComponent<RectTransform>();
-		__jumpButton2.sizeDelta = new Vector2(160, 160);
-		var /* RectTransform */ __jumpButton3 = jumpButton.GetComponent<RectTransform>();
-		__jumpButton3.anchoredPosition = new Vector2(-80, 80);
+		jumpButton.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+		jumpButton.GetComponent<RectTransform>().sizeDelta = new Vector2(160, 160);
+		jumpButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(-80, 80);
 
-		var /* RectTransform */ __slideButton = slideButton.GetComponent<RectTransform>();
-		__slideButton.localScale = new Vector3(1, 1, 1);
-		var /* RectTransform */ __slideButton2 = slideButton.GetComponent<RectTransform>();
-		__slideButton2.sizeDelta = new Vector2(160, 160);
-		var /* RectTransform */ __slideButton3 = slideButton.GetComponent<RectTransform>();
-		__slideButton3.anchoredPosition = new Vector2(570, 80);
+		slideButton.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+		slideButton.GetComponent<RectTransform>().sizeDelta = new Vector2(160, 160);
+		slideButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(570, 80);
 
-		var /* RectTransform */ __slideButton32 = slideButton.GetComponent<RectTransform>();
-		__slideButton32.localScale = new Vector3(1, 1, 1);
-		var /* RectTransform */ __slideButton22 = slideButton.GetComponent<RectTransform>();
-		__slideButton22.sizeDelta = new Vector2(160, 160);
-		var /* RectTransform */ __slideButton23 = slideButton.GetComponent<RectTransform>();
-		__slideButton23.anchoredPosition = new Vector2(80, 80);
+		slideButton.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+		slideButton.GetComponent<RectTransform>().sizeDelta = new Vector2(160, 160);
+		slideButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(80, 80);
 
-		var /* RectTransform */ __attackButton = attackButton.GetComponent<RectTransform>();
-		__attackButton.localScale = new Vector3(1, 1, 1);
-		var /* RectTransform */ __attackButton2 = attackButton.GetComponent<RectTransform>();
-		__attackButton2.sizeDelta = new Vector2(1000, 400);
-		var /* RectTransform */ __attackButton3 = attackButton.GetComponent<RectTransform>();
-		__attackButton3.anchoredPosition = new Vector2(-400, 200);
-		var /* Image */ __attackButton4 = attackButton.GetComponent<Image>();
-		__attackButton4.sprite = null;
+		attackButton.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+		attackButton.GetComponent<RectTransform>().sizeDelta = new Vector2(1000, 400);
+		attackButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(-400, 200);
+		attackButton.GetComponent<Image>().sprite = null;
 		int alpha = 0;
 
-		var /* Image */ __attackButton5 = attackButton.GetComponent<Image>();
-		var /* Color */ __attackButton5a = __attackButton5.color;
-		__attackButton5a.a = alpha;
-		__attackButton5.color = __attackButton5a;
+		Color attackButtonColor = attackButton.GetComponent<Image>().color;
+		attackButtonColor.a = alpha;
+		attackButton.GetComponent<Image>().color = attackButtonColor;
 		if (!this.isEndless) {
-			var /* RectTransform */ __ha = ha.GetComponent<RectTransform>();
-			__ha.localScale = new Vector3(1, 1, 1);
+			ha.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __ha2 = ha.GetComponent<RectTransform>();
-			__ha2.sizeDelta = new Vector2(160, 160);
+			ha.GetComponent<RectTransform>().sizeDelta = new Vector2(160, 160);
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __ha3 = ha.GetComponent<RectTransform>();
-			__ha3.anchoredPosition = new Vector2(-80, 80);
+			ha.GetComponent<RectTransform>().anchoredPosition = new Vector2(-80, 80);
 		}
 		pauseButton.SetActive(true);
 		int anchorMinX = 0;
 		if (!this.isEndless) {
-			var /* RectTransform */ __pauseButton = pauseButton.GetComponent<RectTransform>();
-			var /* Vector2 */ __pauseButtonAnchorMin = __pauseButton.anchorMin;
-			__pauseButtonAnchorMin.x = anchorMinX;
-			__pauseButton.anchorMin = __pauseButtonAnchorMin;
+			Vector2 pauseButtonAnchorMin = pauseButton.GetComponent<RectTransform>().anchorMin;
+			pauseButtonAnchorMin.x = anchorMinX;
+			pauseButton.GetComponent<RectTransform>().anchorMin = pauseButtonAnchorMin;
 		}
 		int anchorMaxX = 0;
 		if (!this.isEndless) {
-			var /* RectTransform */ __pauseButton2 = pauseButton.GetComponent<RectTransform>();
-			var /* Vector2 */ __pauseButtonAnchorMax = __pauseButton2.anchorMax;
-			__pauseButtonAnchorMax.x = anchorMaxX;
-			__pauseButton2.anchorMax = __pauseButtonAnchorMax;
+			Vector2 pauseButtonAnchorMax = pauseButton.GetComponent<RectTransform>().anchorMax;
+			pauseButtonAnchorMax.x = anchorMaxX;
+			pauseButton.GetComponent<RectTransform>().anchorMax = pauseButtonAnchorMax;
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __pauseButton3 = pauseButton.GetComponent<RectTransform>();
-			__pauseButton3.sizeDelta = new Vector2(50, 50);
+			pauseButton.GetComponent<RectTransform>().sizeDelta = new Vector2(50, 50);
 		}
 		int positionX = 25;
 
 		if (!this.isEndless) {
-			var /* RectTransform */ __pauseButton4 = pauseButton.GetComponent<RectTransform>();
-			var /* Vector2 */ __pauseButtonAnchoredPosition = __pauseButton4.anchoredPosition;
-			__pauseButtonAnchoredPosition.x = positionX;
-			__pauseButton4.anchoredPosition = __pauseButtonAnchoredPosition;
+			Vector2 pauseButtonAnchoredPosition = pauseButton.GetComponent<RectTransform>().anchoredPosition;
+			pauseButtonAnchoredPosition.x = positionX;
+			pauseButton.GetComponent<RectTransform>().anchoredPosition = pauseButtonAnchoredPosition;
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __pauseButton5 = pauseButton.GetComponent<RectTransform>();
-			__pauseButton5.anchoredPosition = new Vector2(25, -25);
+			pauseButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(25, -25);
 		}
 		retryButton.SetActive(true);
 		if (!this.isEndless) {
-			var /* RectTransform */ __retryButton = retryButton.GetComponent<RectTransform>();
-			__retryButton.sizeDelta = new Vector2(50, 50);
+			retryButton.GetComponent<RectTransform>().sizeDelta = new Vector2(50, 50);
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __retryButton2 = retryButton.GetComponent<RectTransform>();
-			__retryButton2.anchoredPosition = new Vector2(-25, -25);
+			retryButton.GetComponent<RectTransform>().anchoredPosition = new Vector2(-25, -25);
 		}
 		counters.SetActive(false);
 		if (!this.isEndless) {
-			var /* RectTransform */ __counters = this.counters.GetComponent<RectTransform>();
-			__counters.anchorMin = new Vector2(0, 1);
+			this.counters.GetComponent<RectTransform>().anchorMin = new Vector2(0, 1);
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __countersAnchorMax = this.counters.GetComponent<RectTransform>();
-			__countersAnchorMax.anchorMax = new Vector2(0, 1);
+			this.counters.GetComponent<RectTransform>().anchorMax = new Vector2(0, 1);
 		}
 		if (!this.isEndless) {
-			var /* RectTransform */ __countersAnchoredPosition = this.counters.GetComponent<RectTransform>();
-			__countersAnchoredPosition.anchoredPosition = new Vector2(400, -260);
+			this.counters.GetComponent<RectTransform>().anchoredPosition = new Vector2(400, -260);
 		}
 		powerUps = GameObject.Find("POWERUPS");
 		backFade = GameObject.Find("backFade");
@@ -186,19 +159,18 @@ public class startButton : MonoBehaviour{
 		retryButton.SetActive(true);
 		counters.SetActive(true);
 		int pauseX = 420;
-		var /* RectTransform */ __pauseButton = pauseButton.GetComponent<RectTransform>();
-		var /* Vector2 */ __pauseButtonAnchoredPosition = __pauseButton.anchoredPosition;
-		__pauseButtonAnchoredPosition.x = pauseX;
-		__pauseButton.anchoredPosition = __pauseButtonAnchoredPosition;
+		Vector2 pauseButtonAnchoredPosition = pauseButton.GetComponent<RectTransform>().anchoredPosition;
+		pauseButtonAnchoredPosition.x = pauseX;
+		pauseButton.GetComponent<RectTransform>().anchoredPosition = pauseButtonAnchoredPosition;
 		Time.timeScale = 1;
 		int gravityX = 0;
-		var /* Vector3 */ __physicsGravity = Physics.gravity;
-		__physicsGravity.x = gravityX;
-		Physics.gravity = __physicsGravity;
+		Vector3 gravity = Physics.gravity;
+		gravity.x = gravityX;
+		Physics.gravity = gravity;
 		float gravityY = -9.8f;
-		var /* Vector3 */ __physicsGravity2 = Physics.gravity;
-		__physicsGravity2.y = gravityY;
-		Physics.gravity = __physicsGravity2;
+		gravity = Physics.gravity;
+		gravity.y = gravityY;
+		Physics.gravity = gravity;
 		if(backFade)
 			backFade.SetActive(false);
 		if(powerUps)
@@ -214,13 +186,13 @@ public class startButton : MonoBehaviour{
 
 		Time.timeScale = 1;
 		int gravityX = 0;
-		var /* Vector3 */ __physicsGravity = Physics.gravity;
-		__physicsGravity.x = gravityX;
-		Physics.gravity = __physicsGravity;
+		Vector3 gravity = Physics.gravity;
+		gravity.x = gravityX;
+		Physics.gravity = gravity;
 		float gravityY = -9.8f;
-		var /* Vector3 */ __physicsGravity2 = Physics.gravity;
-		__physicsGravity2.y = gravityY;
-		Physics.gravity = __physicsGravity2;
+		gravity = Physics.gravity;
+		gravity.y = gravityY;
+		Physics.gravity = gravity;
 		loading.SetActive(true);
 		Application.LoadLevel(Application.loadedLevel);		
 		clickSfx.Play();
@@ -255,13 +227,13 @@ public class startButton : MonoBehaviour{
 
 		Time.timeScale = 1;
 		int gravityX = 0;
-		var /* Vector3 */ __physicsGravity = Physics.gravity;
-		__physicsGravity.x = gravityX;
-		Physics.gravity = __physicsGravity;
+		Vector3 gravity = Physics.gravity;
+		gravity.x = gravityX;
+		Physics.gravity = gravity;
 		float gravityY = -9.8f;
-		var /* Vector3 */ __physicsGravity2 = Physics.gravity;
-		__physicsGravity2.y = gravityY;
-		Physics.gravity = __physicsGravity2;
+		gravity = Physics.gravity;
+		gravity.y = gravityY;
+		Physics.gravity = gravity;
 		loading.SetActive(true);
 		if(!this.isEndless)
 			PlayerPrefs.SetInt("returnFromGame", 1);
@@ -316,13 +288,13 @@ public class startButton : MonoBehaviour{
 		
 		Time.timeScale = 1;
 		int gravityX = 0;
-		var /* Vector3 */ __physicsGravity = Physics.gravity;
-		__physicsGravity.x = gravityX;
-		Physics.gravity = __physicsGravity;
+		Vector3 gravity = Physics.gravity;
+		gravity.x = gravityX;
+		Physics.gravity = gravity;
 		float gravityY = -9.8f;
-		var /* Vector3 */ __physicsGravity2 = Physics.gravity;
-		__physicsGravity2.y = gravityY;
-		Physics.gravity = __physicsGravity2;
+		gravity = Physics.gravity;
+		gravity.y = gravityY;
+		Physics.gravity = gravity;
 		Application.LoadLevel(nextLevel);		
 		clickSfx.Play();
 		PlayerPrefs.SetInt("addcount", PlayerPrefs.GetInt("addcount") + 1);
@@ -375,13 +347,13 @@ public class startButton : MonoBehaviour{
 		PlayerPrefs.SetInt("power2", 0);
 		Time.timeScale = 1;
 		int gravityX = 0;
-		var /* Vector3 */ __physicsGravity = Physics.gravity;
-		__physicsGravity.x = gravityX;
-		Physics.gravity = __physicsGravity;
+		Vector3 gravity = Physics.gravity;
+		gravity.x = gravityX;
+		Physics.gravity = gravity;
 		float gravityY = -9.8f;
-		var /* Vector3 */ __physicsGravity2 = Physics.gravity;
-		__physicsGravity2.y = gravityY;
-		Physics.gravity = __physicsGravity2;
+		gravity = Physics.gravity;
+		gravity.y = gravityY;
+		Physics.gravity = gravity;
 		loading.SetActive(true);
 		Application.LoadLevel(nextLevel);		
 	}
