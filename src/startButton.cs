@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class startButton : MonoBehaviour{
 
 	public AudioSource clickSfx;
-	SidescrollControl c;
+	SidescrollControl controller;
 	SmoothFollow2D camFollow;
 	public GameObject jumpButton;
 	public GameObject slideButton;
@@ -35,7 +35,7 @@ public class startButton : MonoBehaviour{
 	public vocalSfx vocal;
 	// Use this for initialization
 	public void  Start (){
-		c = (SidescrollControl) GameObject.Find("Player").GetComponent( "SidescrollControl" );
+		controller = (SidescrollControl) GameObject.Find("Player").GetComponent( "SidescrollControl" );
 		player =  GameObject.Find("Player");
 
 		if(GameObject.Find("BOSS"))
@@ -142,7 +142,7 @@ public class startButton : MonoBehaviour{
 		if(!this.isEndless)
 			vocal.playStart();
 
-		c.enabled = true;
+		controller.enabled = true;
 		this.pauseMenu.SetActive(false);
 		if(bossControl)
 			this.bossControl.enabled = true;
