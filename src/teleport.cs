@@ -31,13 +31,13 @@ public class teleport : MonoBehaviour{
 			controller.velocity.x = 0;
 			doTeleport = true;
 			int depthZ = 40;
-			var /* Vector3 */ __playerPosLocalPosition = playerPos.localPosition;
-			__playerPosLocalPosition.z = depthZ;
-			playerPos.localPosition = __playerPosLocalPosition;
+			Vector3 localPosition = playerPos.localPosition;
+			localPosition.z = depthZ;
+			playerPos.localPosition = localPosition;
 			int scaleY = 0;
-			var /* Vector3 */ __playerPosLocalScale = playerPos.localScale;
-			__playerPosLocalScale.y = scaleY;
-			playerPos.localScale = __playerPosLocalScale;
+			Vector3 localScale = playerPos.localScale;
+			localScale.y = scaleY;
+			playerPos.localScale = localScale;
 		}
 	}
 	
@@ -45,13 +45,13 @@ public class teleport : MonoBehaviour{
 		if(doTeleport && count > 0)
 		{
 			float newX = playerPos.position.x + dx;
-			var /* Vector3 */ __playerPosPosition = playerPos.position;
-			__playerPosPosition.x = newX;
-			playerPos.position = __playerPosPosition;
+			Vector3 position = playerPos.position;
+			position.x = newX;
+			playerPos.position = position;
 			float newY = playerPos.position.y + dy;
-			var /* Vector3 */ __playerPosPosition2 = playerPos.position;
-			__playerPosPosition2.y = newY;
-			playerPos.position = __playerPosPosition2;
+			position = playerPos.position;
+			position.y = newY;
+			playerPos.position = position;
 			controller.velocity.y = 9.8f;
 			count--;
 		}
@@ -59,18 +59,18 @@ public class teleport : MonoBehaviour{
 		{
 			controller.isTeleport = false;
 			float gravityY = -9.8f;
-			var /* Vector3 */ __physicsGravity = Physics.gravity;
-			__physicsGravity.y = gravityY;
-			Physics.gravity = __physicsGravity;
+			Vector3 gravity = Physics.gravity;
+			gravity.y = gravityY;
+			Physics.gravity = gravity;
 			doTeleport = false;
 			float scaleY = 0.8f;
-			var /* Vector3 */ __playerPosLocalScale = playerPos.localScale;
-			__playerPosLocalScale.y = scaleY;
-			playerPos.localScale = __playerPosLocalScale;
+			Vector3 localScale = playerPos.localScale;
+			localScale.y = scaleY;
+			playerPos.localScale = localScale;
 			float depthZ = 9.34f;
-			var /* Vector3 */ __playerPosLocalPosition = playerPos.localPosition;
-			__playerPosLocalPosition.z = depthZ;
-			playerPos.localPosition = __playerPosLocalPosition;
+			Vector3 localPosition = playerPos.localPosition;
+			localPosition.z = depthZ;
+			playerPos.localPosition = localPosition;
 			count = startCount;
 		}
 	}

@@ -24,21 +24,21 @@ public class trainEnter : MonoBehaviour{
 			if(outSprite1.color.a > 0)
 			{
 				float alpha1 = outSprite1.color.a - fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite1Color = outSprite1.color;
-				__outSprite1Color.a = alpha1;
-				outSprite1.color = __outSprite1Color;
+				Color outSprite1Color = outSprite1.color;
+				outSprite1Color.a = alpha1;
+				outSprite1.color = outSprite1Color;
 				float alpha2 = outSprite2.color.a - fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite2Color = outSprite2.color;
-				__outSprite2Color.a = alpha2;
-				outSprite2.color = __outSprite2Color;
+				Color outSprite2Color = outSprite2.color;
+				outSprite2Color.a = alpha2;
+				outSprite2.color = outSprite2Color;
 				float alpha3 = outSprite3.color.a - fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite3Color = outSprite3.color;
-				__outSprite3Color.a = alpha3;
-				outSprite3.color = __outSprite3Color;
+				Color outSprite3Color = outSprite3.color;
+				outSprite3Color.a = alpha3;
+				outSprite3.color = outSprite3Color;
 				float alpha4 = outSprite4.color.a - fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite4Color = outSprite4.color;
-				__outSprite4Color.a = alpha4;
-				outSprite4.color = __outSprite4Color;
+				Color outSprite4Color = outSprite4.color;
+				outSprite4Color.a = alpha4;
+				outSprite4.color = outSprite4Color;
 			}
 		}
 		if(outSprite1.color.a <= 0)
@@ -49,21 +49,21 @@ public class trainEnter : MonoBehaviour{
 			if(outSprite1.color.a < 1)
 			{
 				float alpha1 = outSprite1.color.a + fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite1Color = outSprite1.color;
-				__outSprite1Color.a = alpha1;
-				outSprite1.color = __outSprite1Color;
+				Color outSprite1Color = outSprite1.color;
+				outSprite1Color.a = alpha1;
+				outSprite1.color = outSprite1Color;
 				float alpha2 = outSprite2.color.a + fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite2Color = outSprite2.color;
-				__outSprite2Color.a = alpha2;
-				outSprite2.color = __outSprite2Color;
+				Color outSprite2Color = outSprite2.color;
+				outSprite2Color.a = alpha2;
+				outSprite2.color = outSprite2Color;
 				float alpha3 = outSprite3.color.a + fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite3Color = outSprite3.color;
-				__outSprite3Color.a = alpha3;
-				outSprite3.color = __outSprite3Color;
+				Color outSprite3Color = outSprite3.color;
+				outSprite3Color.a = alpha3;
+				outSprite3.color = outSprite3Color;
 				float alpha4 = outSprite4.color.a + fadeSpeed * Time.deltaTime;
-				var /* Color */ __outSprite4Color = outSprite4.color;
-				__outSprite4Color.a = alpha4;
-				outSprite4.color = __outSprite4Color;
+				Color outSprite4Color = outSprite4.color;
+				outSprite4Color.a = alpha4;
+				outSprite4.color = outSprite4Color;
 			}
 		}
 		if(outSprite1.color.a >= 1)
