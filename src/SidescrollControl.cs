@@ -133,15 +133,15 @@ public void Update() {
 		cCenter2.y=cCenter;
 		character.center=cCenter2;
 		
-		float bRadius=1.5f;
-		Vector3 bRadius2=deathTriggerCollider.center;
-		bRadius2.y=bRadius;
-		deathTriggerCollider.center=bRadius2;
+		float bCenter=1.5f;
+		Vector3 bCenter2=deathTriggerCollider.center;
+		bCenter2.y=bCenter;
+		deathTriggerCollider.center=bCenter2;
 		
-		float bScale=2.85f;				
-		Vector3 bScale2=deathTriggerCollider.size;
-		bScale2.y=bScale;
-		deathTriggerCollider.size=bScale2;
+		float bSize=2.85f;				
+		Vector3 bSize2=deathTriggerCollider.size;
+		bSize2.y=bSize;
+		deathTriggerCollider.size=bSize2;
 		
 		
 	if (Input.GetMouseButtonDown(0)){
@@ -291,15 +291,15 @@ public void Update() {
 		character.center=cCenter2;
 		
 		
-		 float bRadius=1.5f;
-		 Vector3 bRadius2=deathTriggerCollider.center;
-		bRadius2.y=bRadius;
-		deathTriggerCollider.center=bRadius2;
+		 float bCenter=1.5f;
+		 Vector3 bCenter2=deathTriggerCollider.center;
+		bCenter2.y=bCenter;
+		deathTriggerCollider.center=bCenter2;
 		
-		 float bScale=2.85f;				
-		 Vector3 bScale2=deathTriggerCollider.size;
-		bScale2.y=bScale;
-		deathTriggerCollider.size=bScale2;
+		 float bSize=2.85f;				
+		 Vector3 bSize2=deathTriggerCollider.size;
+		bSize2.y=bSize;
+		deathTriggerCollider.size=bSize2;
 	    }
  
 ////////////////////**Attack**//////////////////      
@@ -418,15 +418,15 @@ public void slideButtonEvent(){
 		cCenter2.y=cCenter;
 		character.center=cCenter2;
 		
-		float bRadius=0.4f;
-		Vector3 bRadius2=deathTriggerCollider.center;
-		bRadius2.y=bRadius;
-		deathTriggerCollider.center=bRadius2;
+		float bCenter=0.4f;
+		Vector3 bCenter2=deathTriggerCollider.center;
+		bCenter2.y=bCenter;
+		deathTriggerCollider.center=bCenter2;
 		
-		float bScale=0.5f;				
-		Vector3 bScale2=deathTriggerCollider.size;
-		bScale2.y=bScale;
-		deathTriggerCollider.size=bScale2;
+		float bSize=0.5f;				
+		Vector3 bSize2=deathTriggerCollider.size;
+		bSize2.y=bSize;
+		deathTriggerCollider.size=bSize2;
 		
 		isAttacking=false; //cancel attack if attacking
 	 }
