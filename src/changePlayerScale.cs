@@ -10,21 +10,21 @@ public class changePlayerScale : UnityEngine.MonoBehaviour
 	}
 	public virtual void  Update ()
 	{
-		float aux;
-		UnityEngine.Vector3 positionAux;
+		float xAux;
+		UnityEngine.Vector3 scaleAux;
 		float yAux;
 		if( doScaleUp )
 		{
 			if( playerTransform.localScale.x < targetScale )
 			{
-				aux = playerTransform.localScale.x + 0.5f * UnityEngine.Time.deltaTime;
-				positionAux = playerTransform.localScale;
-				positionAux.x = aux;
-				playerTransform.localScale = positionAux;
+				xAux = playerTransform.localScale.x + 0.5f * UnityEngine.Time.deltaTime;
+				scaleAux = playerTransform.localScale;
+				scaleAux.x = xAux;
+				playerTransform.localScale = scaleAux;
 				yAux = playerTransform.localScale.y + 0.5f * UnityEngine.Time.deltaTime;
-				positionAux = playerTransform.localScale;
-				positionAux.y = yAux;
-				playerTransform.localScale = positionAux;
+				scaleAux = playerTransform.localScale;
+				scaleAux.y = yAux;
+				playerTransform.localScale = scaleAux;
 			}
 			else
 			{
@@ -35,14 +35,14 @@ public class changePlayerScale : UnityEngine.MonoBehaviour
 		{
 			if( playerTransform.localScale.x > targetScale )
 			{
-				aux = playerTransform.localScale.x - 0.5f * UnityEngine.Time.deltaTime;
-				positionAux = playerTransform.localScale;
-				positionAux.x = aux;
-				playerTransform.localScale = positionAux;
+				xAux = playerTransform.localScale.x - 0.5f * UnityEngine.Time.deltaTime;
+				scaleAux = playerTransform.localScale;
+				scaleAux.x = xAux;
+				playerTransform.localScale = scaleAux;
 				yAux = playerTransform.localScale.y - 0.5f * UnityEngine.Time.deltaTime;
-				positionAux = playerTransform.localScale;
-				positionAux.y = yAux;
-				playerTransform.localScale = positionAux;
+				scaleAux = playerTransform.localScale;
+				scaleAux.y = yAux;
+				playerTransform.localScale = scaleAux;
 			}
 			else
 			{
