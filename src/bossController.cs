@@ -9,8 +9,6 @@ public class bossController : MonoBehaviour {
 		this.enabled = false;
 	}
 	public void button(){
-		bool a;
-		a = true;
 		if(character.isGrounded || (!character.isGrounded && isHanging == true)){
 			if(jumpCharge){
 				velocity.x = speed/2.5f;
@@ -21,7 +19,7 @@ public class bossController : MonoBehaviour {
 			animator.CrossFade("Jump" , 0);
 		}
 		else{
-			if(!character.isGrounded && isJumping1 == a){
+			if(!character.isGrounded && isJumping1 == true){
 				if(jumpCharge){
 					velocity.x = speed/2.5f;
 				}
@@ -30,7 +28,7 @@ public class bossController : MonoBehaviour {
 				isJumping1 = false;
 				animator.CrossFade("Jump2" , 0);
 			}
-			if(!character.isGrounded && idle == a && canWallJump == true){	
+			if(!character.isGrounded && idle == true && canWallJump == true){	
 				idle = false;
 				isJumping1 = true;
 				isJumping2 = false;

@@ -9,7 +9,7 @@ public class coin : UnityEngine.MonoBehaviour
 	public bool isMagnet;
 	public virtual void  Start ()
 	{
-		if( !(bool)transform.parent.gameObject.GetComponent("coinAudioMaker") )
+		if( !transform.parent.gameObject.GetComponent("coinAudioMaker") )
 		{
 			transform.parent.gameObject.AddComponent<coinAudioMaker>();
 		}
@@ -32,7 +32,7 @@ public class coin : UnityEngine.MonoBehaviour
 			done = true;
 			anim.enabled = true;
 			hud.getCoin1();
-			if( (bool)coinAudio )
+			if( coinAudio )
 			{
 				coinAudio.Play();
 			}
