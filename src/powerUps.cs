@@ -53,11 +53,11 @@ public class powerUps : MonoBehaviour {
 		checks = GameObject.Find("CHECKPOINTS");
 		path = GameObject.Find("PATH");
 
-		sfxPower1 = (AudioSource)GameObject.Find("powerUpAudio").GetComponent(typeof(AudioSource)); ;
+		sfxPower1 = (AudioSource)GameObject.Find("powerUpAudio").GetComponent(typeof(AudioSource));
 
-		sfxOpenStore = (AudioSource)GameObject.Find("openStoreAudio").GetComponent(typeof(AudioSource)); ;
-		sfxBuyCoin = (AudioSource)GameObject.Find("buyCoinAudio").GetComponent(typeof(AudioSource)); ;
-		sfxCloseStore = (AudioSource)GameObject.Find("clickAudio").GetComponent(typeof(AudioSource)); ;
+		sfxOpenStore = (AudioSource)GameObject.Find("openStoreAudio").GetComponent(typeof(AudioSource));
+		sfxBuyCoin = (AudioSource)GameObject.Find("buyCoinAudio").GetComponent(typeof(AudioSource));
+		sfxCloseStore = (AudioSource)GameObject.Find("clickAudio").GetComponent(typeof(AudioSource));
 	
 		if(Application.loadedLevelName == "se5_l08")
 			path2 = GameObject.Find("PATH2");
