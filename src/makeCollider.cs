@@ -38,85 +38,85 @@ public class makeCollider : MonoBehaviour
             if (chunkManager.chunksPassed < c)
             {
                 int chunkNumber = Random.Range(0, chunk.Length);
-                var makeNum = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndRoof, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndRoof, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > c && chunkManager.chunksPassed < 2 * c)
             {
                 int chunkNumber2 = Random.Range(0, chunk2.Length);
-                var makeNum = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 2 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndCity, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndCity, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 2 * c && chunkManager.chunksPassed < 3 * c)
             {
                 int chunkNumber3 = Random.Range(0, chunk3.Length);
-                var makeNum = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 3 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndSallakh, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndSallakh, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 3 * c && chunkManager.chunksPassed < 4 * c)
             {
                 int chunkNumber4 = Random.Range(0, chunk4.Length);
-                var makeNum = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 4 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndStation, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndStation, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 4 * c && chunkManager.chunksPassed < 5 * c)
             {
                 int chunkNumber = Random.Range(0, chunk.Length);
-                var makeNum = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk[chunkNumber], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 5 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndRoof, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndRoof, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 5 * c && chunkManager.chunksPassed < 6 * c)
             {
                 int chunkNumber2 = Random.Range(0, chunk2.Length);
-                var makeNum = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk2[chunkNumber2], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 6 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndCity, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndCity, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 6 * c && chunkManager.chunksPassed < 7 * c)
             {
                 int chunkNumber3 = Random.Range(0, chunk3.Length);
-                var makeNum = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk3[chunkNumber3], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed == 7 * c)
             {
-                var makeNum = (GameObject)Instantiate(chunkEndSallakh, makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunkEndSallakh, makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             if (chunkManager.chunksPassed > 7 * c)
             {
                 int chunkNumber4 = Random.Range(0, chunk4.Length);
-                var makeNum = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
-                makeNum.SetActive(true);
+                var newChunk = (GameObject)Instantiate(chunk4[chunkNumber4], makePoint.position, Quaternion.identity);
+                newChunk.SetActive(true);
             }
             done = true;
             chunkManager.chunksPassed += 1;
