@@ -43,7 +43,6 @@ namespace UnityEngine
 		public static int Abs(int i) { return System.Math.Abs(i); }
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
-		public static int FloorToInt(float f) { return (int)System.Math.Floor(f); }
 		public static int Min(int a, int b) { return System.Math.Min(a, b); }
 		public static int Max(int a, int b) { return System.Math.Max(a, b); }
 	}
